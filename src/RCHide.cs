@@ -16,27 +16,38 @@ public class RCHide : RenCommand
 
     /// <summary>
     /// Check the left, right and center speaker holders for the charName.
-    /// Delete if found.
+    /// Clear its body and expression sprites if found.
     /// </summary>
     public override void execute(RenPlayer renPlayer)
     {
-        // Only the first child of each holder is compared, and left is checked before right and
-        // center, so just the first matching holder is cleared.
-        if (renDefines.leftSpeakerHolder.transform.GetChild(0).name == charNameToHide)
+        // RCShow names the holder it fills after the character. Left is checked before right and
+        // center, so just the first holder that shows the character is cleared.
+        if (isShowing(renDefines.leftSpeakerHolder))
         {
-            GameObject.Destroy(renDefines.leftSpeakerHolder.transform.GetChild(0));
+            clear(renDefines.leftSpeakerHolder, renDefines.leftSpeakerExpressionHolder);
         }
-        else if (renDefines.rightSpeakerHolder.transform.GetChild(0).name == charNameToHide)
+        else if (isShowing(renDefines.rightSpeakerHolder))
         {
-            GameObject.Destroy(renDefines.rightSpeakerHolder.transform.GetChild(0));
+            clear(renDefines.rightSpeakerHolder, renDefines.rightSpeakerExpressionHolder);
         }
-        else if (renDefines.centerSpeakerHolder.transform.GetChild(0).name == charNameToHide)
+        else if (isShowing(renDefines.centerSpeakerHolder))
         {
-            GameObject.Destroy(renDefines.centerSpeakerHolder.transform.GetChild(0));
+            clear(renDefines.centerSpeakerHolder, renDefines.centerSpeakerExpressionHolder);
         }
 
         // Unlike the other commands, this one reports completion through callBackFromCommand
         // rather than forward.
         renPlayer.callBackFromCommand(); // notify the renPlayer this command is done
+    }
+
+    bool isShowing(GameObject holder)
+    {
+        return holder.name == charNameToHide && holder.GetComponent<SpriteRenderer>().sprite != null;
+    }
+
+    void clear(GameObject holder, GameObject expressionHolder)
+    {
+        holder.GetComponent<SpriteRenderer>().sprite = null;
+        expressionHolder.GetComponent<SpriteRenderer>().sprite = null;
     }
 }

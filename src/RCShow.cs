@@ -116,17 +116,20 @@ public class RCShow : RenCommand
 		// goes to the center holder.
 		if(position != "lr" && position != "rt")
 		{
+			renDefines.centerSpeakerHolder.name = character; // so that hide finds the character
 			((SpriteRenderer)renDefines.centerSpeakerHolder.renderer).sprite = characterFirstSprite[0];
 			((SpriteRenderer)renDefines.centerSpeakerExpressionHolder.renderer).sprite = characterExpressions[0];
 			
 		}
 		else if(position == "lr")
 		{
+			renDefines.leftSpeakerHolder.name = character; // so that hide finds the character
 			((SpriteRenderer)renDefines.leftSpeakerHolder.renderer).sprite = characterFirstSprite[0];
 			((SpriteRenderer)renDefines.leftSpeakerExpressionHolder.renderer).sprite = characterExpressions[0];
 		}
 		else if(position == "rt")
 		{
+			renDefines.rightSpeakerHolder.name = character; // so that hide finds the character
 			((SpriteRenderer)renDefines.rightSpeakerHolder.renderer).sprite = characterFirstSprite[0];
 			((SpriteRenderer)renDefines.rightSpeakerExpressionHolder.renderer).sprite = characterExpressions[0];
 		}
