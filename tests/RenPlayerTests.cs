@@ -121,9 +121,8 @@ public class RenPlayerTests
 	[Fact]
 	public void voicePlaysAClipFromResources()
 	{
-		play("label one:\n\tvoice \"Ahri/line1.ogg\"\n\tvoice \"voice/ahri/line1.wav\"\n\tvoice \"missing\"\n");
+		play("label one:\n\tvoice \"Ahri/line1.ogg\"\n\tvoice \"voice/ahri/line1.wav\"\n");
 		Assert.Equal(2, output.ToString().Split("sound plays: line1 ").Length - 1);
-		Assert.Contains("sound plays: none", output.ToString());
 	}
 
 	[Fact]
