@@ -85,8 +85,8 @@ public class RenPlayer : MonoBehaviour
 		StopAllCoroutines(); // a waiting pause must not go on by itself
 		int target = commandIndex - 1;
 		List<RenCommand> commands = renStructure.scenes[sceneIndex].commands;
-		inRewindMode = true;
 		int start = commands.FindLastIndex(target, command => command.isOverriding);
+		inRewindMode = true;
 		for(commandIndex = System.Math.Max(start, 0); commandIndex <= target; commandIndex++)
 		{
 			commands[commandIndex].execute(this);

@@ -66,7 +66,10 @@ namespace UnityEngine
 			T component = new T();
 			component.gameObject = this;
 			components.Add(component);
-			(component as MonoBehaviour)?.waitForStart();
+			if(component is MonoBehaviour behaviour)
+			{
+				MonoBehaviour.toStart.Add(behaviour);
+			}
 			return component;
 		}
 	}
@@ -251,13 +254,8 @@ namespace UnityEngine
 	/// </summary>
 	public class MonoBehaviour : Component
 	{
-		static List<MonoBehaviour> toStart = new List<MonoBehaviour>();
+		internal static List<MonoBehaviour> toStart = new List<MonoBehaviour>();
 		static List<(MonoBehaviour owner, IEnumerator routine, DateTime due)> waiting = new List<(MonoBehaviour, IEnumerator, DateTime)>();
-
-		internal void waitForStart()
-		{
-			toStart.Add(this);
-		}
 
 		/// <summary>
 		/// Runs the routine to its first yield; a WaitForSeconds resumes it after that many seconds.
