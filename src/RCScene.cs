@@ -22,7 +22,7 @@ public class RCScene : RenCommand
 			// then, <bgname> is at index 2
 			bgName = splitString[2];
 			// and, <transitionType> is at index 4
-			if(splitString.Length > 3) // if a transition type is defined...
+			if(splitString.Length > 4) // if a transition type is defined...
 			{
 				// In the bg form the token at index 3 is skipped. For example, "scene bg park with
 				// fade" gives bgName park and transition fade.
@@ -38,7 +38,7 @@ public class RCScene : RenCommand
 			// <bgname> is at index 1
 			bgName = splitString[1];
 			// <transitionType> is at index 3
-			if(splitString.Length > 2) // if a transition type is defined...
+			if(splitString.Length > 3) // if a transition type is defined...
 			{
 				// For example, "scene park with fade" gives bgName park and transition fade.
 				transitionType = splitString[3];

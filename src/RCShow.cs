@@ -31,7 +31,7 @@ public class RCShow : RenCommand
 				// Set the new position for the character
 				if(lastCharPos.ContainsKey(character))
 				{
-					// Only the five-token form records a position, and it replaces any remembered
+					// Here only the five-token form records a position, and it replaces any remembered
 					// one.
 					lastCharPos[character] = position;
 				}
@@ -64,16 +64,15 @@ public class RCShow : RenCommand
 				position = splitString[splitString.Length-1]; // position
 			}
 			
-			// In this branch a remembered position overrides the one just parsed. A new position
-			// is stored only for a character not seen before.
-			if(lastCharPos.ContainsKey(character))
+			// Without a position token a remembered position is used; else the position is stored.
+			if(splitString.Length < 5 && lastCharPos.ContainsKey(character))
 			{
 				position = lastCharPos[character];
 			}
 			else
 			{
-				// Add the new character and position to the dictionary map
-				lastCharPos.Add(character, position);
+				// Add or replace the character's position in the dictionary map
+				lastCharPos[character] = position;
 			}
 		}
 	}
@@ -85,8 +84,8 @@ public class RCShow : RenCommand
 	public static Dictionary<string,string> lastCharPos = new Dictionary<string, string>();
 	
 	string character;
-	string costume;
-	string num;
+	string costume = "A"; // costume A1 unless a costume token is given
+	string num = "1";
 	/// <summary>
 	/// ct is not matched by name; it lands in the center because it is neither lr nor rt.
 	/// </summary>

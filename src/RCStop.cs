@@ -12,7 +12,7 @@ public class RCStop : RenCommand {
 		isBlocking = false; // set blocking
 		isOverriding = false; // set overriding
 		// When no fade time is given, fadeoutTime stays 0.
-		if(splitString.Length > 2)
+		if(splitString.Length > 3)
 		{
 			fadeoutTime = float.Parse(splitString[3]);
 		}

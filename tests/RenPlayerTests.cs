@@ -63,12 +63,13 @@ public class RenPlayerTests
 	[Fact]
 	public void showPutsCostumeAndExpressionAtThePositionAndRemembersIt()
 	{
-		play("label one:\n\tshow Xiao B2 sad at rt\n\tshow Yu happy\n\tshow Xiao happy\n");
+		play("label one:\n\tshow Xiao B2 sad at rt\n\tshow Yu happy\n\tshow Xiao happy\n\tshow Xiao B2 sad at lr\n\tshow Xiao A1 happy\n");
 		Assert.Contains("Xiao sprite = formal2", output.ToString());
 		Assert.Equal("casual1", sprite(defines.rightSpeakerHolder));
 		Assert.Equal("happy", sprite(defines.rightSpeakerExpressionHolder));
 		Assert.Equal("Yu", defines.centerSpeakerHolder.name);
-		Assert.Null(sprite(defines.leftSpeakerHolder));
+		// a position given with a costume replaces the remembered one
+		Assert.Equal("casual1", sprite(defines.leftSpeakerHolder));
 	}
 
 	[Fact]
@@ -113,9 +114,10 @@ public class RenPlayerTests
 	[Fact]
 	public void stopFadesTheMusicOut()
 	{
-		play("label one:\n\tplay music \"theme\"\n\tstop music fadeout 2.0\n");
+		play("label one:\n\tplay music \"theme\"\n\tstop music fadeout 2.0\n\tplay music \"theme\"\n\tstop music fadeout\n");
 		Assert.Null(SoundManager.Get().music);
 		Assert.Contains("music fades out over 2s: theme", output.ToString());
+		Assert.Contains("music fades out over 0s: theme", output.ToString());
 	}
 
 	[Fact]
