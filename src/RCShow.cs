@@ -31,8 +31,8 @@ public class RCShow : RenCommand
 				// Set the new position for the character
 				if(lastCharPos.ContainsKey(character))
 				{
-					// Here only the five-token form records a position, and it replaces any remembered
-					// one.
+					// Here only the five-token form records a position, and it replaces any
+					// remembered one.
 					lastCharPos[character] = position;
 				}
 				else
