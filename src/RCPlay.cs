@@ -9,7 +9,7 @@ public class RCPlay : RenCommand
 		isBlocking = false; // set blocking
 		isOverriding = false; // set overriding
 		// Any second token other than "music" is played as a sound effect.
-		isMusic = splitString[1] == "music" ? true : false;
+		isMusic = splitString[1] == "music";
 		// Quotes are removed anywhere in the token, so "theme" and theme load the same clip.
 		audioName = removeQuotes(splitString[2]);
 	}
