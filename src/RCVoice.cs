@@ -19,8 +19,7 @@ public class RCVoice : RenCommand
 	
 	string removeQuotes(string in_text)
 	{
-		in_text = in_text.Replace("\"", string.Empty);
-		return in_text;
+		return in_text.Replace("\"", string.Empty);
 	}
 	
 	/// <summary>
