@@ -99,7 +99,7 @@ public class RCShow : RenCommand
 	public override void execute(RenPlayer renPlayer)
 	{
 		// This loads the body sprites of the costume
-		Sprite[] characterFirstSprite =
+		Sprite[] characterBodySprites =
 				Resources.LoadAll<Sprite>("images/sprites/"
 			                          	+ renDefines.sceneCostumes[renPlayer.sceneIndex][character].folderName 
 			                          	+"/base/"
@@ -116,20 +116,20 @@ public class RCShow : RenCommand
 		if(position != "lr" && position != "rt")
 		{
 			renDefines.centerSpeakerHolder.name = character; // so that hide finds the character
-			((SpriteRenderer)renDefines.centerSpeakerHolder.renderer).sprite = characterFirstSprite[0];
+			((SpriteRenderer)renDefines.centerSpeakerHolder.renderer).sprite = characterBodySprites[0];
 			((SpriteRenderer)renDefines.centerSpeakerExpressionHolder.renderer).sprite = characterExpressions[0];
 			
 		}
 		else if(position == "lr")
 		{
 			renDefines.leftSpeakerHolder.name = character; // so that hide finds the character
-			((SpriteRenderer)renDefines.leftSpeakerHolder.renderer).sprite = characterFirstSprite[0];
+			((SpriteRenderer)renDefines.leftSpeakerHolder.renderer).sprite = characterBodySprites[0];
 			((SpriteRenderer)renDefines.leftSpeakerExpressionHolder.renderer).sprite = characterExpressions[0];
 		}
 		else if(position == "rt")
 		{
 			renDefines.rightSpeakerHolder.name = character; // so that hide finds the character
-			((SpriteRenderer)renDefines.rightSpeakerHolder.renderer).sprite = characterFirstSprite[0];
+			((SpriteRenderer)renDefines.rightSpeakerHolder.renderer).sprite = characterBodySprites[0];
 			((SpriteRenderer)renDefines.rightSpeakerExpressionHolder.renderer).sprite = characterExpressions[0];
 		}
 		
