@@ -81,9 +81,9 @@ public class RCScene : RenCommand
 		if(definedBgIndex > -1) // found a defined bg in renDefines
 		{
 			destroyChildren(renDefines.backgroundHolder);
-			GameObject temp = GameObject.Instantiate(renDefines.definedObjectList[definedBgIndex]) as GameObject;
-			temp.transform.parent = renDefines.backgroundHolder.transform;
-			temp.transform.localPosition = Vector3.zero;
+			GameObject bgObject = GameObject.Instantiate(renDefines.definedObjectList[definedBgIndex]) as GameObject;
+			bgObject.transform.parent = renDefines.backgroundHolder.transform;
+			bgObject.transform.localPosition = Vector3.zero;
 		}
 		else // didnt find the bg in renDefines, meaning it is in asset resources
 		{
@@ -92,12 +92,12 @@ public class RCScene : RenCommand
 			int bgIndex = System.Array.IndexOf(renDefines.definedStringList,"defaultBg");
 			destroyChildren(renDefines.backgroundHolder);
 			Texture2D newSceneBg = Resources.Load("images/bg/" + bgName) as Texture2D;
-			GameObject temp = GameObject.Instantiate(renDefines.definedObjectList[bgIndex]) as GameObject;
-			temp.transform.parent = renDefines.backgroundHolder.transform;
-			temp.transform.localPosition = Vector3.zero;
+			GameObject bgObject = GameObject.Instantiate(renDefines.definedObjectList[bgIndex]) as GameObject;
+			bgObject.transform.parent = renDefines.backgroundHolder.transform;
+			bgObject.transform.localPosition = Vector3.zero;
 			// Setting sharedMaterial changes the material asset, which affects every object that
 			// uses it.
-			temp.renderer.sharedMaterial.mainTexture = newSceneBg;
+			bgObject.renderer.sharedMaterial.mainTexture = newSceneBg;
 		}
 		
 		renPlayer.forward(); // Notify the renPlayer this command is done.
